@@ -134,7 +134,7 @@ public class GameController : MonoBehaviour
 /// </summary>
 private void OnApplicationFocus(bool pauseStatus)
     {
-        if (pauseStatus && !factors.isgameover)
+        if (!pauseStatus && !factors.isgameover)
         {
             PauseScreen.SetActive(true);
             SettingPLAY.GetComponent<SpriteRenderer>().sprite = PLAYOFF;
@@ -213,6 +213,7 @@ private void OnApplicationFocus(bool pauseStatus)
                     }
                     PlayerPrefs.SetFloat("Setting_Score", newScore);
 
+                    Time.timeScale = 1f;
                     factors.GOTOView("Score");
                 }
                 else if (factors.IsButtonClick("StartbuttonDM"))
