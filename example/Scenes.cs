@@ -109,14 +109,14 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The camera, then factors, which loads the digit sprites that every scene draws with.
+    /// factors first, since it loads the digit sprites that every scene draws with, then the camera.
     /// </summary>
     static void Common()
     {
+        new GameObject("factors").AddComponent<factors>();
         Screen.width = 1280;
         Screen.height = 720;
         Make("Main Camera", 0f, 0f, null).AddComponent<Camera>().orthographicSize = 10f;
-        new GameObject("factors").AddComponent<factors>();
     }
 
     static GameObject Enemy(string name)
