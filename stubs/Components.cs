@@ -13,13 +13,6 @@ namespace UnityEngine
     {
         public Sprite sprite;
         internal bool visible;
-
-        internal override Component CloneTo(GameObject owner)
-        {
-            var copy = (SpriteRenderer)base.CloneTo(owner);
-            copy.visible = false;
-            return copy;
-        }
     }
 
     public class Rigidbody2D : Component

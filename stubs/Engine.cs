@@ -14,7 +14,6 @@ namespace UnityEngine
             public MonoBehaviour owner;
             public IEnumerator routine;
             public double resumeAt;
-            public int lastFrame;
         }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -25,7 +24,6 @@ namespace UnityEngine
         internal static readonly HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         internal static string pendingScene;
         internal static bool inFrame;
-        internal static int frame;
 
         /// <summary>
         /// Scaled seconds since the engine was reset; WaitForSeconds and timed destroys count on it.
@@ -106,7 +104,6 @@ namespace UnityEngine
         public static void Step(float seconds)
         {
             inFrame = true;
-            frame++;
             float scaled = seconds * Time.timeScale;
             clock += scaled;
             StartNew();
@@ -120,7 +117,7 @@ namespace UnityEngine
             }
             foreach (var coroutine in coroutines.ToList())
             {
-                if (coroutine.lastFrame != frame && coroutine.resumeAt <= clock + 1e-6 && coroutines.Contains(coroutine))
+                if (coroutine.resumeAt <= clock + 1e-6 && coroutines.Contains(coroutine))
                 {
                     Resume(coroutine);
                 }
@@ -150,7 +147,6 @@ namespace UnityEngine
 
         internal static void Resume(Coroutine coroutine)
         {
-            coroutine.lastFrame = frame;
             bool more;
             try
             {
