@@ -20,7 +20,13 @@ public static class Program
         string line;
         while ((line = Console.ReadLine()) != null)
         {
+            string scene = Engine.SceneName;
             Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+            // Unity starts a new scene's scripts before it first draws it: a frame of no length.
+            if (Engine.SceneName != scene)
+            {
+                Engine.Step(0f);
+            }
         }
     }
 
