@@ -132,9 +132,9 @@ public class GameController : MonoBehaviour
 /// Losing focus during play opens the pause screen and freezes time; regaining focus does not
 /// resume.
 /// </summary>
-private void OnApplicationFocus(bool pauseStatus)
+private void OnApplicationFocus(bool hasFocus)
     {
-        if (!pauseStatus && !factors.isgameover)
+        if (!hasFocus && !factors.isgameover)
         {
             PauseScreen.SetActive(true);
             SettingPLAY.GetComponent<SpriteRenderer>().sprite = PLAYOFF;
