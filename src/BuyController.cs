@@ -506,8 +506,7 @@ public class BuyController : MonoBehaviour
 	/// </summary>
 	static void INT_TO_SPRITENS(int x)
 	{
-		string temp = x.ToString("D8");
-		char[] ch = temp.ToCharArray();
+		char[] ch = x.ToString("D8").ToCharArray();
 		for (int i = 0; i < ch.Length; i++)
 		{
 			if (i == 0)
@@ -553,8 +552,7 @@ public class BuyController : MonoBehaviour
 	/// </summary>
 	static void INT_TO_SPRITENM(int x)
 	{
-		string temp = x.ToString("D8");
-		char[] ch = temp.ToCharArray();
+		char[] ch = x.ToString("D8").ToCharArray();
 		for (int i = 0; i < ch.Length; i++)
 		{
 			if (i == 0)

@@ -236,42 +236,41 @@ private void OnApplicationFocus(bool hasFocus)
     /// </summary>
     private static void INT_TO_SPRITEND(int x)
     {
-        string gh = x.ToString("D8");
-        char[] sa = gh.ToCharArray();
+        char[] ch = x.ToString("D8").ToCharArray();
 
-        for (int i = 0; i < sa.Length; i++)
+        for (int i = 0; i < ch.Length; i++)
         {
             if (i == 0)
             {
-                ND1.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                ND1.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 1)
             {
-                ND2.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                ND2.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 2)
             {
-                ND3.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                ND3.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 3)
             {
-                ND4.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                ND4.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 4)
             {
-                ND5.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                ND5.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 5)
             {
-                ND6.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                ND6.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 6)
             {
-                ND7.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                ND7.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 7)
             {
-                ND8.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                ND8.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
         }
     }
@@ -295,42 +294,41 @@ private void OnApplicationFocus(bool hasFocus)
     }
     private static void INT_TO_SPRITE(int x)
     {
-        string gh = x.ToString("D8");
-        char[] sa = gh.ToCharArray();
+        char[] ch = x.ToString("D8").ToCharArray();
 
-        for (int i = 0; i < sa.Length; i++)
+        for (int i = 0; i < ch.Length; i++)
         {
             if (i == 0)
             {
-                N1.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                N1.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if(i == 1)
             {
-                N2.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                N2.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 2)
             {
-                N3.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                N3.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 3)
             {
-                N4.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                N4.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 4)
             {
-                N5.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                N5.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 5)
             {
-                N6.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                N6.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 6)
             {
-                N7.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                N7.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 7)
             {
-                N8.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(sa[sa.Length - i - 1]);
+                N8.GetComponent<SpriteRenderer>().sprite = factors.Char_to_Sprite(ch[ch.Length - i - 1]);
             }
         }
     }
@@ -340,18 +338,17 @@ private void OnApplicationFocus(bool hasFocus)
     /// </summary>
     private static void INT_TO_SPRITE_Black(int x)
     {
-        string gh = x.ToString("D8");
-        char[] sa = gh.ToCharArray();
+        char[] ch = x.ToString("D8").ToCharArray();
 
-        for (int i = 0; i < sa.Length; i++)
+        for (int i = 0; i < ch.Length; i++)
         {
             if (i == 0)
             {
-                LV1.GetComponent<SpriteRenderer>().sprite = factors.Char_to_SpriteB(sa[sa.Length - i - 1]);
+                LV1.GetComponent<SpriteRenderer>().sprite = factors.Char_to_SpriteB(ch[ch.Length - i - 1]);
             }
             else if ( i == 1)
             {
-                LV2.GetComponent<SpriteRenderer>().sprite = factors.Char_to_SpriteB(sa[sa.Length - i - 1]);
+                LV2.GetComponent<SpriteRenderer>().sprite = factors.Char_to_SpriteB(ch[ch.Length - i - 1]);
             }
         }
     }

@@ -86,42 +86,41 @@ public class StartMenueController : MonoBehaviour
     /// </summary>
     private void INT_TO_SPRITE(int x)
     {
-        string gh = x.ToString("D8");
-        char[] sa = gh.ToCharArray();
+        char[] ch = x.ToString("D8").ToCharArray();
 
-        for (int i = 0; i < sa.Length; i++)
+        for (int i = 0; i < ch.Length; i++)
         {
             if (i == 0)
             {
-                N1.GetComponent<SpriteRenderer>().sprite = Char_to_Sprite(sa[sa.Length - i - 1]);
+                N1.GetComponent<SpriteRenderer>().sprite = Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 1)
             {
-                N2.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(sa[sa.Length - i - 1]);
+                N2.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 2)
             {
-                N3.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(sa[sa.Length - i - 1]);
+                N3.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 3)
             {
-                N4.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(sa[sa.Length - i - 1]);
+                N4.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 4)
             {
-                N5.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(sa[sa.Length - i - 1]);
+                N5.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 5)
             {
-                N6.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(sa[sa.Length - i - 1]);
+                N6.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 6)
             {
-                N7.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(sa[sa.Length - i - 1]);
+                N7.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(ch[ch.Length - i - 1]);
             }
             else if (i == 7)
             {
-                N8.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(sa[sa.Length - i - 1]);
+                N8.GetComponent<SpriteRenderer>().sprite= Char_to_Sprite(ch[ch.Length - i - 1]);
             }
         }
     }
