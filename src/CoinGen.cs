@@ -31,8 +31,8 @@ public class CoinGen : MonoBehaviour
             if (factors.isgameover)
                 break;
 
-            float LR = Random.Range(-16f,16f);
-            var GO = Instantiate(CoinPrize, new Vector3(LR, 4.88f, -3f), Quaternion.identity);
+            float x = Random.Range(-16f,16f);
+            var GO = Instantiate(CoinPrize, new Vector3(x, 4.88f, -3f), Quaternion.identity);
             // Untapped coins disappear after two seconds.
             Destroy(GO, 2f);
         }

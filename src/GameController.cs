@@ -93,8 +93,8 @@ public class GameController : MonoBehaviour
         PLAYOFF = Resources.Load<Sprite>("SettingPLAYNO");
 
         // Any stored value other than "Y", including a missing key, starts with sound off.
-        string OSetVOl = PlayerPrefs.GetString("Setting_ISVOL");
-        if (OSetVOl.Equals("Y"))
+        string SoundSetting = PlayerPrefs.GetString("Setting_ISVOL");
+        if (SoundSetting.Equals("Y"))
         {
             AudioListener.volume = 1f;
             SettingSPEK.GetComponent<SpriteRenderer>().sprite = SPEAKON;
@@ -205,8 +205,8 @@ private void OnApplicationFocus(bool hasFocus)
 
                     // Adds this round's score to the saved total, capped at 90,000,000 so it fits
                     // the eight digit display.
-                    float OldScoreGO = PlayerPrefs.GetFloat("Setting_Score");
-                    float newScore = OldScoreGO + (float)factors.Score;
+                    float OldScore = PlayerPrefs.GetFloat("Setting_Score");
+                    float newScore = OldScore + (float)factors.Score;
                     if(newScore> 90000000)
                     {
                         newScore = 90000000;

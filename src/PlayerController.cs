@@ -97,8 +97,8 @@ public class PlayerController : MonoBehaviour
             GetComponent<BoxCollider2D>().enabled = false;
 
             // The saved total is updated here at death, clamped to 90,000,000.
-            float OldScoreGO = PlayerPrefs.GetFloat("Setting_Score");
-            float newScore = OldScoreGO + (float)factors.Score;
+            float OldScore = PlayerPrefs.GetFloat("Setting_Score");
+            float newScore = OldScore + (float)factors.Score;
             if(newScore>9E7f)
             {
                 newScore = 9E7f;

@@ -42,9 +42,9 @@ public class StartMenueController : MonoBehaviour
             PlayerPrefs.SetInt("Setting_BC", 1);
         if (Bulletspeed < 3)
             PlayerPrefs.SetInt("Setting_BS", 4);
-        string OSetVOl = PlayerPrefs.GetString("Setting_ISVOL");
+        string SoundSetting = PlayerPrefs.GetString("Setting_ISVOL");
         // Missing or unknown sound settings become "Y", so sound is on by default.
-        if ((!OSetVOl.Equals("N"))&&(!OSetVOl.Equals("Y")))
+        if ((!SoundSetting.Equals("N"))&&(!SoundSetting.Equals("Y")))
         {
             PlayerPrefs.SetString("Setting_ISVOL", "Y");
         }
